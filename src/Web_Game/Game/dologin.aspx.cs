@@ -1,0 +1,40 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Duoe.Common;
+using Duoe.BLL;
+using Duoe.Model;
+
+namespace Web_Game.Game
+{
+    public class GameLaunch : UserPage
+    {
+        protected string gameurl = "";
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            string m_type = "2";
+            /**************注册****************/
+            string md5key = "YOUR_GAME_SIGN_KEY";
+            if (UserID < 1) Duoe.Common.MessageBox.ShowMsg("未登录无法进入游戏！", 3, "/user/login.html", true);
+            int pid = DuoeRequest.QInt("id");
+            bllGameServer bll_ServerList = new bllGameServer();
+            M_GameServer modelServerList = bll_ServerList.GetModel(pid, true);
+            if (modelServerList == null) Duoe.Common.MessageBox.ShowMsg("无法获取相关服务器，无法登录！", 3, "/", true);
+            string time = Utils.GetDateTimeName("3");
+            string md = Utils.Md5(UserID.ToString() + modelServerList.serverID.ToString() + time + md5key, 32);
+            string url = modelServerList.GameLogin + "?uid=" + UserID.ToString() + "&uname=" + UserName +
+                "&gametype=2&serverid=" + modelServerList.serverID + "&type=" + m_type
+                + "&time=" + time + "&sign=" + md + "&manhood=1";
+            gameurl = url;
+            if (Duoe.Common.DuoeRequest.QString("t") == "go")
+            {
+                Response.Redirect(url);
+            }
+        }
+    }
+}
