@@ -55,7 +55,7 @@ namespace Web_Game
             SiteUrl = modelConfig.SiteUrl;
             SiteTcp = modelConfig.SiteTcp;
             Sitelx = modelConfig.Sitelx;
-            IsUserCenter = modelConfig.Iszhaiyao == 1 ? true : false;
+            IsUserCenter = modelConfig.Iszhaiyao == 1;
             //用户信息初始化
             M_User modelUser = DuoeResponse.GetUserCookie();
             if (modelUser != null)
