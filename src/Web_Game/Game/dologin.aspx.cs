@@ -22,13 +22,13 @@ namespace Web_Game.Game
             string md5key = "YOUR_GAME_SIGN_KEY";
             if (UserID < 1) Duoe.Common.MessageBox.ShowMsg("未登录无法进入游戏！", 3, "/user/login.html", true);
             int pid = DuoeRequest.QInt("id");
-            bllGameServer bll_ServerList = new bllGameServer();
-            M_GameServer modelServerList = bll_ServerList.GetModel(pid, true);
-            if (modelServerList == null) Duoe.Common.MessageBox.ShowMsg("无法获取相关服务器，无法登录！", 3, "/", true);
+            bllGameServer bll_GameServer = new bllGameServer();
+            M_GameServer modelGameServer = bll_GameServer.GetModel(pid, true);
+            if (modelGameServer == null) Duoe.Common.MessageBox.ShowMsg("无法获取相关服务器，无法登录！", 3, "/", true);
             string time = Utils.GetDateTimeName("3");
-            string md = Utils.Md5(UserID.ToString() + modelServerList.serverID.ToString() + time + md5key, 32);
-            string url = modelServerList.GameLogin + "?uid=" + UserID.ToString() + "&uname=" + UserName +
-                "&gametype=2&serverid=" + modelServerList.serverID + "&type=" + m_type
+            string md = Utils.Md5(UserID.ToString() + modelGameServer.serverID.ToString() + time + md5key, 32);
+            string url = modelGameServer.GameLogin + "?uid=" + UserID.ToString() + "&uname=" + UserName +
+                "&gametype=2&serverid=" + modelGameServer.serverID + "&type=" + m_type
                 + "&time=" + time + "&sign=" + md + "&manhood=1";
             gameurl = url;
             if (Duoe.Common.DuoeRequest.QString("t") == "go")
