@@ -39,8 +39,8 @@ namespace Web_PaySgz.pay
                 string url = modelGameServer.payUrl + "?uid=" + modelPayLog.UserID.ToString() + "&uname=" + Utils.UrlEncode(modelPayLog.UserName) +
                     "&gametype=2&serverid=" + modelGameServer.serverID + "&type=CALRINOR&order=" + modelPayLog.OrderID +
                     "&amount=" + cmoney.ToString() + "&point="+point+"&time=" + time + "&sign=" + md;
-                string Sig = DuoeResponse.OpenUrl(url, "", "UTF-8", 50000);
-                if (Sig.Trim().ToLower() == "success" || Sig.Trim().ToLower() == "dsuccess")
+                string result = DuoeResponse.OpenUrl(url, "", "UTF-8", 50000);
+                if (result.Trim().ToLower() == "success" || result.Trim().ToLower() == "dsuccess")
                 {
                     bll_PayLog.UpDatePayLog("setok=2", "PayLogID", modelPayLog.PayLogID);
                 }

@@ -36,8 +36,8 @@ namespace Web_PaySgz.pay
 				string url = "http://sanguo-api.example/homeapi/pay.php?sid=" + modelGameServer.serverID +
 					"&PayNum=" + modelPayLog.OrderID + "&PayToUserId=" + modelPayLog.UserID.ToString() + "&PayTime=" + time +
 					 "&PayMoney=" + modelPayLog.CMoney + "&PayGold=" + point + "&sign=" + md;
-                string Sig = DuoeResponse.OpenUrl(url, "", "UTF-8", 50000);
-                if (Sig.Trim().ToLower() == "success")
+                string result = DuoeResponse.OpenUrl(url, "", "UTF-8", 50000);
+                if (result.Trim().ToLower() == "success")
                 {
                     bll_PayLog.UpDatePayLog("setok=2", "PayLogID", modelPayLog.PayLogID);
                 }
